@@ -26,12 +26,11 @@ public class SpaceShuttle : MonoBehaviour {
 
     // Update is called once per frame
     public void Update () {
-        bool key_open = true;
     	//Rudder movement
         Quaternion rudderUp;
         Quaternion rudderDown;
     	
-        if ((rudderSpeadBreak) == key_open) {
+        if (rudderSpeadBreak) {
         	rudderUp = Quaternion.Euler(0, 49.3f, 0);
         	rudderDown = Quaternion.Euler(0, -49.3f, 0);
 			
@@ -43,7 +42,7 @@ public class SpaceShuttle : MonoBehaviour {
 		Quaternion mainrudder;
 		
 		// If both rudder flags are set or both are clear, the main rudder returns to neutral.
-		if (rudderLeft == key_open && !rudderRight) {
+		if (rudderLeft && !rudderRight) {
 			
 			// With the speed brake set, a turn keeps the main rudder at neutral and narrows one
 			// panel from 49.3 to 25 degrees instead.
@@ -53,7 +52,7 @@ public class SpaceShuttle : MonoBehaviour {
 				rudderDown = Quaternion.Euler(0, -25, 0);
 			}
 			
-		} else if (!rudderLeft && rudderRight == key_open) {
+		} else if (!rudderLeft && rudderRight) {
 			
 			if (!rudderSpeadBreak) mainrudder = Quaternion.Euler(0, -27, 0); else
 			{
@@ -75,8 +74,8 @@ public class SpaceShuttle : MonoBehaviour {
         
         // Body Flap Movement
         Quaternion bodyFlap1;
-        if (bodyFlapUp == key_open && !bodyFlapDown) bodyFlap1 = Quaternion.Euler(-11.7f, 0, 0); else
-        if (!bodyFlapUp && bodyFlapDown == key_open) bodyFlap1 = Quaternion.Euler(22.5f, 0, 0); 
+        if (bodyFlapUp && !bodyFlapDown) bodyFlap1 = Quaternion.Euler(-11.7f, 0, 0); else
+        if (!bodyFlapUp && bodyFlapDown) bodyFlap1 = Quaternion.Euler(22.5f, 0, 0); 
         		else
         		bodyFlap1 = Quaternion.Euler(0, 0, 0);
         
@@ -85,11 +84,11 @@ public class SpaceShuttle : MonoBehaviour {
         
         //Body Doors
         Quaternion bayDoor2;
-        if (bayDoor2_Open == key_open)
+        if (bayDoor2_Open)
         	bayDoor2 = Quaternion.Euler(-1.188232f, 0, 0); else
         	bayDoor2 = Quaternion.Euler(-1.188232f, 0, 170);
         Quaternion bayDoor1;
-        if (bayDoor1_Open == key_open)
+        if (bayDoor1_Open)
         	bayDoor1 = Quaternion.Euler(-1.188232f, 0, 0); else
         	bayDoor1 = Quaternion.Euler(-1.188232f, 0, -170);
         
